@@ -12,7 +12,6 @@ using System.Collections.ObjectModel;
 using System.Runtime.InteropServices;
 using System.Windows.Documents;
 using System.Windows.Controls;
-using Selbedex.AdvInstExtUtils.Debug;
 using System.IO;
 
 namespace Selbedex.AdvInstProjectEditor

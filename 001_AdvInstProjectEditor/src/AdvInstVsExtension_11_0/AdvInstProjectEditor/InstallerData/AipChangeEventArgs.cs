@@ -1,0 +1,8 @@
+using System;
+
+namespace Selbedex.AdvInstProjectEditor
+{
+	public class AipChangeEventArgs : EventArgs
+	{
+	}
+}
