@@ -27,8 +27,6 @@ class Program
 	{
 		try
 		{
-			if (aArgs.Length == 0)
-				throw new ArgumentException("usage: /edit <file> /<command> | /execute <file> <commands.aic>");
 			string fileName = aArgs[1];
 			XDocument project = XDocument.Load(fileName);
 			if (aArgs[0] == "/edit" && aArgs.Length > 2)
