@@ -364,16 +364,16 @@ public class AIPData : AIPBaseData
 		List<AIPBuildData> buildsToRemove = new List<AIPBuildData>();
 		foreach( AIPBuildData buildProxy in mBuildProxies )
 		{
-			bool bonAIP = false;
+			bool bOnAIP = false;
 			foreach( string build in builds )
 			{
 				if( buildProxy.BuildName == build )
 				{
-					bonAIP = true;
+					bOnAIP = true;
 					break;
 				}
 			}
-			if( !bonAIP )
+			if( !bOnAIP )
 			{
 				buildsToRemove.Add(buildProxy);
 			}
@@ -385,16 +385,16 @@ public class AIPData : AIPBaseData
 
 		foreach( string build in builds )
 		{
-			bool begist = false;
+			bool bExists = false;
 			foreach( AIPBuildData buildProxy in mBuildProxies )
 			{
 				if( buildProxy.BuildName == build )
 				{
-					begist = true;
+					bExists = true;
 					break;
 				}
 			}
-			if( !begist )
+			if( !bExists )
 			{
 				AIPBuildData buildProxy = new AIPBuildData(mFileName, build, mView);
 				mBuildProxies.Add(buildProxy);
@@ -648,9 +648,9 @@ public class AIPData : AIPBaseData
 	{
 		get
 		{
-			ObservableCollection<FileInfo> FilesAndFoldersCollecion = new ObservableCollection<FileInfo>();
+			ObservableCollection<FileInfo> FilesAndFoldersCollection = new ObservableCollection<FileInfo>();
 			if (mFilesAndFolders == null)
-				return FilesAndFoldersCollecion;
+				return FilesAndFoldersCollection;
 
 			XDocument xDoc = null;
 			try
@@ -670,7 +670,7 @@ public class AIPData : AIPBaseData
 						SourcePath = xSourcePathAttrib == null ? String.Empty : xSourcePathAttrib.Value
 					};
 
-					FilesAndFoldersCollecion.Add(newfile);
+					FilesAndFoldersCollection.Add(newfile);
 
 					if (AdvInstOutputsManager != null)
 					{
@@ -692,7 +692,7 @@ public class AIPData : AIPBaseData
 			{
 			}
 
-			return FilesAndFoldersCollecion;
+			return FilesAndFoldersCollection;
 		}
 	}
 

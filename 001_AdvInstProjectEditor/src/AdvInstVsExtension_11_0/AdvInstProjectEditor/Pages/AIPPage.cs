@@ -8,7 +8,6 @@ internal abstract class AIPPage : INotifyPropertyChanged
 {
 	protected AIPData mData;
 
-	//PAGE_BASE
 	protected abstract Type GetPageType();
 
 	public AIPPage(AIPData data)
@@ -22,7 +21,6 @@ internal abstract class AIPPage : INotifyPropertyChanged
 		mData.PropertyChanged -= Data_PropertyChanged;
 	}
 
-	//PAGE BASE
 	private void Data_PropertyChanged(object sender, PropertyChangedEventArgs e)
 	{
 		string propName = e.PropertyName;
